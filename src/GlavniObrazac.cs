@@ -84,6 +84,12 @@ namespace ElasticnoTeziste
 			InitializeComponent();
 		}
 
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new GlavniObrazac());
+		}
+
 		public void PodesiRasporedObrazaca()
 		{
 			// Tiling first and then setting sizes explicitly means the fixed sizes below win over

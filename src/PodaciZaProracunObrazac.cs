@@ -995,6 +995,21 @@ namespace ElasticnoTeziste
         {
         }
 
+        /// <summary>
+        /// Redraws the frame so that the member chosen in this spinner is drawn red.
+        /// </summary>
+        private void numericUpDownRedniBrojStapaZaPromenuPodataka_ValueChanged(object sender, EventArgs e)
+        {
+            this.Grafik("redni broj stapa");
+        }
+
+        /// <summary>
+        /// "Prikazi podatke za stap" reads this spinner when clicked, so a change needs nothing.
+        /// </summary>
+        private void numericUpDownRedniBrojStapZaPodatke_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
         public string Ic
         {
             get
