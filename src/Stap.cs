@@ -21,7 +21,7 @@ namespace ElasticnoTeziste
 
         public double DuzinaStapa()
         {
-            return Math.Sqrt(Math.Pow(this.Xk - this.Xi, 2.0) + Math.Pow(this.Yk - this.Yi, 2.0));
+            return Math.Sqrt(Math.Pow(this.DuzinaStapaPoXosi(), 2.0) + Math.Pow(this.DuzinaStapaPoYosi(), 2.0));
         }
 
         /// <summary>

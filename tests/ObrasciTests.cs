@@ -30,9 +30,11 @@ namespace ElasticnoTeziste.Tests
             return Prozori.UzDijaloge(() => Prozori.Kontrola<Button>(Prozori.Podaci, dugme).PerformClick(), odgovori);
         }
 
-        private static List<string> Meni(params string[] putanja)
+        private static readonly Action<Form> uRedu = Prozori.Odgovor(DialogResult.OK);
+
+        private static List<string> Meni(Action<Form> odgovor, params string[] putanja)
         {
-            return Prozori.UzDijaloge(() => Prozori.Meni(putanja).PerformClick(), Prozori.Odgovor(DialogResult.OK));
+            return Prozori.UzDijaloge(() => Prozori.Meni(putanja).PerformClick(), odgovor);
         }
 
         private static void Portal()
@@ -142,11 +144,11 @@ namespace ElasticnoTeziste.Tests
             });
             string putanja = Putanja("snimi.et");
             GlavniObrazac.putanjaDoFajla = putanja;
-            Meni("Datoteka", "Snimi...");
+            Meni(uRedu, "Datoteka", "Snimi...");
 
             Assert.Equal(new[] { "2", "20", "40", "60", "0", "0", "0", "4", "1", "2", "0", "4", "6", "4", "3", "2" }, File.ReadAllLines(putanja));
 
-            List<string> dijalozi = Prozori.UzDijaloge(() => Prozori.Meni("Datoteka", "Otvori...").PerformClick(), Prozori.Datoteka(putanja));
+            List<string> dijalozi = Meni(Prozori.Datoteka(putanja), "Datoteka", "Otvori...");
 
             Assert.Single(dijalozi);
             Assert.Equal(2, PodaciZaProracunObrazac.nizStapova.Count);
@@ -162,9 +164,9 @@ namespace ElasticnoTeziste.Tests
         {
             Prozori.Dodaj("0", "0", "0", "4", "1");
             string putanja = Putanja("snimi-kao.et");
-            Prozori.UzDijaloge(() => Prozori.Meni("Datoteka", "Snimi...").PerformClick(), Prozori.Datoteka(putanja));
+            Meni(Prozori.Datoteka(putanja), "Datoteka", "Snimi...");
             Prozori.Dodaj("0", "6", "4", "4", "1");
-            List<string> dijalozi = Meni("Datoteka", "Snimi...");
+            List<string> dijalozi = Meni(uRedu, "Datoteka", "Snimi...");
 
             Assert.Empty(dijalozi);
             Assert.Equal(putanja, GlavniObrazac.putanjaDoFajla);
@@ -175,10 +177,10 @@ namespace ElasticnoTeziste.Tests
         public void SnimiRezultateTrazeProracunPaPisuIzvestaj()
         {
             Portal();
-            List<string> pre = Meni("Datoteka", "Snimi rezultate proracuna", "*.txt");
+            List<string> pre = Meni(uRedu, "Datoteka", "Snimi rezultate proracuna", "*.txt");
             Klik("btnProracun");
             string putanja = Putanja("rezultati.doc");
-            Prozori.UzDijaloge(() => Prozori.Meni("Datoteka", "Snimi rezultate proracuna", "*.doc").PerformClick(), Prozori.Datoteka(putanja));
+            Meni(Prozori.Datoteka(putanja), "Datoteka", "Snimi rezultate proracuna", "*.doc");
 
             Assert.Equal("Zahtev pre snimanja rezultata!: Pre nego sto zelite da snimite rezultate proracuna morate sprovesti proracun!", pre[0]);
             Assert.Equal(GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "\r\n", File.ReadAllText(putanja).Replace("\r\n", "\n").Replace("\n", "\r\n"));
@@ -187,7 +189,7 @@ namespace ElasticnoTeziste.Tests
         [Fact]
         public void IzlazPitaINeZatvaraPosleNe()
         {
-            List<string> pitanja = Prozori.UzDijaloge(() => Prozori.Meni("Datoteka", "Izlaz").PerformClick(), Prozori.Odgovor(DialogResult.No));
+            List<string> pitanja = Meni(Prozori.Odgovor(DialogResult.No), "Datoteka", "Izlaz");
 
             Assert.Equal("Izlaz: Da li zelite da izadjete iz aplikacije?", pitanja[0]);
             Assert.True(Prozori.Glavni.Visible);
@@ -196,7 +198,7 @@ namespace ElasticnoTeziste.Tests
         [Fact]
         public void OProgramuPokazujeOpis()
         {
-            Assert.Equal("O programu: PRORACUN ELASTICNOG TEZISTA ZADATIH STAPOVA.", Meni("Pomoc", "O programu...")[0]);
+            Assert.Equal("O programu: PRORACUN ELASTICNOG TEZISTA ZADATIH STAPOVA.", Meni(uRedu, "Pomoc", "O programu...")[0]);
         }
 
         [Fact]
@@ -207,7 +209,7 @@ namespace ElasticnoTeziste.Tests
                 GlavniObrazac.grafikObrazac.Left = 0;
                 GlavniObrazac.podaciObrazac.Top = 300;
             });
-            Meni("Pomoc", "Podesi standardni raspored prozora");
+            Meni(uRedu, "Pomoc", "Podesi standardni raspored prozora");
 
             Assert.Equal(GlavniObrazac.Sirina, GlavniObrazac.grafikObrazac.Left);
             Assert.Equal(0, GlavniObrazac.podaciObrazac.Top);
@@ -292,7 +294,7 @@ namespace ElasticnoTeziste.Tests
         {
             string putanja = Putanja("neispravan.et");
             File.WriteAllText(putanja, sadrzaj);
-            List<string> dijalozi = Prozori.UzDijaloge(() => Prozori.Meni("Datoteka", "Otvori...").PerformClick(), Prozori.Datoteka(putanja));
+            List<string> dijalozi = Meni(Prozori.Datoteka(putanja), "Datoteka", "Otvori...");
 
             Assert.StartsWith(poruka, dijalozi[1]);
             Assert.Empty(PodaciZaProracunObrazac.nizStapova);
