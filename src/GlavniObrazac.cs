@@ -514,8 +514,8 @@ namespace ElasticnoTeziste
 						poruka = "DATOTEKA JE PRAZNA!!!\r\nOSTAVLJAM STARO STANJE SA NOVOM PUTANJOM!!!";
 						MessageBox.Show(poruka, "Greska pri ucitavanju podataka iz fajla!!!");
 					}
-					// Closing and setting the title happen only when no exception was thrown. A
-					// parse failure goes to the catch branch.
+					// Setting the title happens only when no exception was thrown. A parse failure
+					// goes to the catch branch, which closes the file and puts the old path back.
 					fajl.Close();
 					this.Text = putanjaDoFajla;
 				}
@@ -523,9 +523,14 @@ namespace ElasticnoTeziste
 			catch (Exception e1)
 			{
 				greska = e1;
+				if(fajl != null)
+				{
+					fajl.Close();
+				}
 				if(this.Text == "Elasticno teziste")
 				{
 					this.Text = "Elasticno teziste";
+					putanjaDoFajla = temp;
 				}
 				else
 				{
@@ -642,6 +647,7 @@ namespace ElasticnoTeziste
 				if(this.Text == "Elasticno teziste")
 				{
 					this.Text = "Elasticno teziste";
+					putanjaDoFajla = temp;
 				}
 				else
 				{

@@ -308,6 +308,10 @@ namespace ElasticnoTeziste
                     // Ic is stored with every record and overwritten each time, so the value from
                     // the last record is the one kept and shown.
                     Stap.mIc = Convert.ToDouble(reader.ReadLine());
+                    if (Stap.mIc <= 0.0)
+                    {
+                        throw new Exception("Ic NESME BITI MANJE ILI JEDNAKO NULA!!!\r\n\r\n");
+                    }
                     this.PodesiListuUcitavanihStapova(ucitaniStap);
                     // Selects the member just loaded. The value never exceeds the maximum set
                     // above, because it reaches at most the count.
@@ -560,7 +564,17 @@ namespace ElasticnoTeziste
                 Rectangle rectangle48 = GlavniObrazac.grafikObrazac.ClientRectangle;
                 int rectanglePocetakYMinus = Convert.ToInt32((((rectangle48.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - ((0.5 * tezisteY) * razmera2)) - 8.0);
                 dc.DrawString("b=" + Convert.ToString(Math.Round(tezisteY, 2)) + " m", fTekst, sBrush, (float) rectanglePocetakXPlus, (float) rectanglePocetakYMinus);
+                penTrag.Dispose();
+                penTrul.Dispose();
+                fTekst.Dispose();
+                sBrush.Dispose();
             }
+            penStapZel.Dispose();
+            penStapCrven.Dispose();
+            pen.Dispose();
+            brush.Dispose();
+            f.Dispose();
+            dc.Dispose();
         }
         /// <summary>
         /// With disposing true, components are released first and the base Dispose runs in finally,
@@ -782,6 +796,7 @@ namespace ElasticnoTeziste
                     this.PodesiListuStapova("dodaj stap", this.podaciZaStap);
                     this.Grafik("dodaj stap");
                 }
+                temp.Dispose();
             }
             catch (Exception ex)
             {
@@ -862,6 +877,7 @@ namespace ElasticnoTeziste
                         this.PodesiListuStapova("promeni podatke", this.podaciZaStap);
                         this.Grafik("promeni podatke za stap");
                     }
+                    this.podaciZaStap.Dispose();
                 }
                 else if ((this.numericUpDownRedniBrojStapaZaPromenuPodataka.Maximum >= pomocniInt) || (this.numericUpDownRedniBrojStapZaPodatke.Maximum >= pomocniInt))
                 {

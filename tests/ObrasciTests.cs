@@ -174,6 +174,20 @@ namespace ElasticnoTeziste.Tests
         }
 
         [Fact]
+        public void NeotvorenFajlSeNeSnimaBezPitanja()
+        {
+            Prozori.Dodaj("0", "0", "0", "4", "1");
+            string putanja = Putanja("neotvoren.et");
+            File.WriteAllText(putanja, "x\n");
+            Meni(Prozori.Datoteka(putanja), "Datoteka", "Otvori...");
+            string drugi = Putanja("drugi.et");
+            Meni(Prozori.Datoteka(drugi), "Datoteka", "Snimi...");
+
+            Assert.Equal("x\n", File.ReadAllText(putanja));
+            Assert.Equal("1", File.ReadAllLines(drugi)[0]);
+        }
+
+        [Fact]
         public void SnimiRezultateTrazeProracunPaPisuIzvestaj()
         {
             Portal();

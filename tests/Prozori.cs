@@ -70,6 +70,7 @@ namespace ElasticnoTeziste.Tests
                 Podaci.Ic = "1.0";
                 Stap.mIc = 1.0;
                 GlavniObrazac.putanjaDoFajla = "";
+                Glavni.Text = "Elasticno teziste";
                 GlavniObrazac.grafikObrazac.KorekcijaRazmere = 10;
                 GlavniObrazac.grafikObrazac.PomeranjePoX = 50;
                 GlavniObrazac.grafikObrazac.PomeranjePoY = 50;
