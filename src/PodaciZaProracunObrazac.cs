@@ -5,9 +5,6 @@ namespace ElasticnoTeziste
     using System.ComponentModel;
     using System.Drawing;
     using System.IO;
-    using System.Runtime;
-    using System.Runtime.ExceptionServices;
-    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     public partial class PodaciZaProracunObrazac : Form
@@ -581,8 +578,7 @@ namespace ElasticnoTeziste
         /// so the base always runs even if component disposal throws. The early return keeps
         /// base.Dispose(false) from also running.
         /// </summary>
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
@@ -650,8 +646,7 @@ namespace ElasticnoTeziste
             this.numericUpDownRedniBrojStapZaPodatke.BorderStyle = BorderStyle.FixedSingle;
             this.numericUpDownRedniBrojStapZaPodatke.Location = new Point(0x79, 0x16);
             this.numericUpDownRedniBrojStapZaPodatke.Margin = new Padding(2, 3, 3, 3);
-            int[] bits = new int[4];
-            this.numericUpDownRedniBrojStapZaPodatke.Maximum = new decimal(bits);
+            this.numericUpDownRedniBrojStapZaPodatke.Maximum = new decimal(0);
             this.numericUpDownRedniBrojStapZaPodatke.Name = "numericUpDownRedniBrojStapZaPodatke";
             this.numericUpDownRedniBrojStapZaPodatke.ReadOnly = true;
             this.numericUpDownRedniBrojStapZaPodatke.Size = new Size(0x63, 0x16);
@@ -725,8 +720,7 @@ namespace ElasticnoTeziste
             this.numericUpDownRedniBrojStapaZaPromenuPodataka.BorderStyle = BorderStyle.FixedSingle;
             this.numericUpDownRedniBrojStapaZaPromenuPodataka.Location = new Point(0x79, 0x17);
             this.numericUpDownRedniBrojStapaZaPromenuPodataka.Margin = new Padding(2, 3, 3, 3);
-            int[] numArray2 = new int[4];
-            this.numericUpDownRedniBrojStapaZaPromenuPodataka.Maximum = new decimal(numArray2);
+            this.numericUpDownRedniBrojStapaZaPromenuPodataka.Maximum = new decimal(0);
             this.numericUpDownRedniBrojStapaZaPromenuPodataka.Name = "numericUpDownRedniBrojStapaZaPromenuPodataka";
             this.numericUpDownRedniBrojStapaZaPromenuPodataka.ReadOnly = true;
             this.numericUpDownRedniBrojStapaZaPromenuPodataka.Size = new Size(0x63, 0x16);
