@@ -83,46 +83,34 @@ namespace ElasticnoTeziste
                 GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Alfa = arctan(Txy/Ty) = " + Convert.ToString(ElasticnoTeziste.Proracun.Alfa(nizStapova)) + " [rad]\r\n";
                 // Converts radians to degrees. For example, 0.5 rad * 180 / pi is about 28.65
                 // degrees.
-                GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Alfa = arctan(Txy/Ty) = " + Convert.ToString((double) ((ElasticnoTeziste.Proracun.Alfa(nizStapova) * 180.0) / 3.1415926535897931)) + " [stepeni]\r\n";
+                GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Alfa = arctan(Txy/Ty) = " + Convert.ToString(ElasticnoTeziste.Proracun.Alfa(nizStapova) * 180.0 / Math.PI) + " [stepeni]\r\n";
                 GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "\r\n";
                 GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "EIc*delta11 = Ty = " + Convert.ToString(ElasticnoTeziste.Proracun.Ty(nizStapova)) + " \r\n";
                 GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "EIc*delta22 = Integral[(eta^2)*(Ic/Iik)]ds = " + Convert.ToString(ElasticnoTeziste.Proracun.Eta(nizStapova)) + " \r\n";
                 GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "EIc*delta33 = G = " + Convert.ToString(ElasticnoTeziste.Proracun.G(nizStapova)) + " \r\n\r\n\r\n";
                 GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "PODACI O STAPOVIMA" + " \r\n\r\n";
-                string text17 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
                 // Ic is printed from the static value set by the last button handler or by the
                 // file load, not re-read from the text box.
-                GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text17 + "Uporedni moment inercije Ic = " + Convert.ToString(Stap.mIc) + " * I" + "\r\n\r\n";
+                GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Uporedni moment inercije Ic = " + Convert.ToString(Stap.mIc) + " * I" + "\r\n\r\n";
                 int redniBroj = 0;
                 if (0 < nizStapova.Count)
                 {
                     do
                     {
-                        this.stap = new Stap();
                         this.stap = nizStapova[redniBroj] as Stap;
-                        string text19 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
                         // The report numbers members from 1 to match the spinners.
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text19 + "Stap broj: " + Convert.ToString((int) (redniBroj + 1)) + "\r\n";
-                        string text21 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text21 + "Xi = " + Convert.ToString(this.stap.Xi) + " [m]\r\n";
-                        string text23 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text23 + "Yi = " + Convert.ToString(this.stap.Yi) + " [m]\r\n";
-                        string text25 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text25 + "Xk = " + Convert.ToString(this.stap.Xk) + " [m]\r\n";
-                        string text27 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text27 + "Yk = " + Convert.ToString(this.stap.Yk) + " [m]\r\n";
-                        string text29 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text29 + "Istapa = " + Convert.ToString(this.stap.I) + " *I\r\n";
-                        string text31 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text31 + "L = " + Convert.ToString(this.stap.DuzinaStapa()) + " [m]\r\n";
-                        string text33 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text33 + "Lredukovano = " + Convert.ToString(this.stap.DuzinaStapaRedukovana()) + " [m]\r\n";
-                        string text35 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Stap broj: " + Convert.ToString(redniBroj + 1) + "\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Xi = " + Convert.ToString(this.stap.Xi) + " [m]\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Yi = " + Convert.ToString(this.stap.Yi) + " [m]\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Xk = " + Convert.ToString(this.stap.Xk) + " [m]\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Yk = " + Convert.ToString(this.stap.Yk) + " [m]\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Istapa = " + Convert.ToString(this.stap.I) + " *I\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "L = " + Convert.ToString(this.stap.DuzinaStapa()) + " [m]\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Lredukovano = " + Convert.ToString(this.stap.DuzinaStapaRedukovana()) + " [m]\r\n";
                         // Lx and Ly are printed as absolute values, so the direction of a member
                         // does not appear in the report.
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text35 + "Lx = " + Convert.ToString(Math.Abs(this.stap.DuzinaStapaPoXosi())) + " [m]\r\n";
-                        string text37 = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text;
-                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = text37 + "Ly = " + Convert.ToString(Math.Abs(this.stap.DuzinaStapaPoYosi())) + " [m]\r\n\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Lx = " + Convert.ToString(Math.Abs(this.stap.DuzinaStapaPoXosi())) + " [m]\r\n";
+                        GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text = GlavniObrazac.rezultatiObrazac.txtRezultatiProracuna.Text + "Ly = " + Convert.ToString(Math.Abs(this.stap.DuzinaStapaPoYosi())) + " [m]\r\n\r\n";
                         redniBroj++;
                     }
                     while (redniBroj < nizStapova.Count);
