@@ -346,11 +346,10 @@ namespace ElasticnoTeziste
             {
                 do
                 {
-                    Stap pomStap = nizStapova[pomocni] as Stap;
-                    this.stap = pomStap;
+                    this.stap = nizStapova[pomocni] as Stap;
                     // Tracks the largest absolute coordinate separately for the i and k ends.
                     // Their sums below give a conservative extent in each direction.
-                    if (Math.Abs(pomStap.Xi) > maxapscisa)
+                    if (Math.Abs(this.stap.Xi) > maxapscisa)
                     {
                         maxapscisa = Math.Abs(this.stap.Xi);
                     }
@@ -389,16 +388,13 @@ namespace ElasticnoTeziste
             {
                 maxKotaOrtogonalnogRastera = 999999.0;
             }
-            Rectangle clientRectX = GlavniObrazac.grafikObrazac.ClientRectangle;
             // KorekcijaRazmere/10 is the zoom factor, so 10 means 1:1.
             double mK1 = GlavniObrazac.grafikObrazac.KorekcijaRazmere / 10.0;
             // Pixels per metre equal half the client width minus a 25 px margin, times the zoom,
             // divided by the extent. For example, with width 500, zoom 10 and extent 9 m: (250 -
             // 25) * 1 / 9 = 25 px/m.
-            double razmeraX = Math.Abs((((clientRectX.Width * 0.5) - 25.0) * mK1) / maxKotaOrtogonalnogRastera);
-            Rectangle clientRectY = GlavniObrazac.grafikObrazac.ClientRectangle;
-            double mK2 = GlavniObrazac.grafikObrazac.KorekcijaRazmere / 10.0;
-            double razmera2 = Math.Abs((((clientRectY.Height * 0.5) - 25.0) * mK2) / maxKotaOrtogonalnogRastera);
+            double razmeraX = Math.Abs((((GlavniObrazac.grafikObrazac.ClientRectangle.Width * 0.5) - 25.0) * mK1) / maxKotaOrtogonalnogRastera);
+            double razmera2 = Math.Abs((((GlavniObrazac.grafikObrazac.ClientRectangle.Height * 0.5) - 25.0) * mK1) / maxKotaOrtogonalnogRastera);
             // The smaller of the horizontal and vertical scales is used for both, so the drawing
             // fits the tighter dimension without distortion.
             if (razmeraX > razmera2)
@@ -411,28 +407,19 @@ namespace ElasticnoTeziste
             }
             Graphics dc = GlavniObrazac.grafikObrazac.CreateGraphics();
             dc.Clear(Color.White);
-            Rectangle clientRectX2 = GlavniObrazac.grafikObrazac.ClientRectangle;
-            int pomerajY = Convert.ToInt32(clientRectX2.Width - 40);
-            Rectangle clientRectY2 = GlavniObrazac.grafikObrazac.ClientRectangle;
+            int pomerajY = GlavniObrazac.grafikObrazac.ClientRectangle.Width - 40;
             // PomeranjePoX/Y place the origin as a percentage of the client size: value * 0.02 *
             // 0.5 is value/100 of the size, so 50 puts the origin at the centre. The same
             // expression recurs in every coordinate below and must stay consistent.
-            int pomerajX = Convert.ToInt32(((clientRectY2.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - 25.0);
+            int pomerajX = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - 25.0);
             Font f = new Font("Arial", 20f, FontStyle.Regular, GraphicsUnit.Pixel);
             SolidBrush brush = new SolidBrush(Color.Black);
-            dc.DrawString("X", f, brush, (float) pomerajY, (float) pomerajX);
-            Rectangle clientRectA = GlavniObrazac.grafikObrazac.ClientRectangle;
-            int pomerajA = Convert.ToInt32((clientRectA.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02) * 0.5) + 5.0);
-            dc.DrawString("Y", f, brush, (float) pomerajA, 20f);
+            dc.DrawString("X", f, brush, pomerajY, pomerajX);
+            int pomerajA = Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02) * 0.5) + 5.0);
+            dc.DrawString("Y", f, brush, pomerajA, 20f);
             Pen pen = new Pen(Color.Black, 1f);
-            Rectangle clientRectL = GlavniObrazac.grafikObrazac.ClientRectangle;
-            Rectangle rectangle7 = GlavniObrazac.grafikObrazac.ClientRectangle;
-            Rectangle rectangle8 = GlavniObrazac.grafikObrazac.ClientRectangle;
-            dc.DrawLine(pen, Convert.ToInt32((rectangle8.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5), 0x19, Convert.ToInt32((rectangle7.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5), Convert.ToInt32((int) (clientRectL.Height - 0x19)));
-            Rectangle rectangle10 = GlavniObrazac.grafikObrazac.ClientRectangle;
-            Rectangle rectangle11 = GlavniObrazac.grafikObrazac.ClientRectangle;
-            Rectangle rectangle12 = GlavniObrazac.grafikObrazac.ClientRectangle;
-            dc.DrawLine(pen, 0x19, Convert.ToInt32((rectangle12.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5), Convert.ToInt32((int) (rectangle11.Width - 0x19)), Convert.ToInt32((rectangle10.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5));
+            dc.DrawLine(pen, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5), 25, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5), GlavniObrazac.grafikObrazac.ClientRectangle.Height - 25);
+            dc.DrawLine(pen, 25, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5), GlavniObrazac.grafikObrazac.ClientRectangle.Width - 25, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5));
             Pen penStapZel = new Pen(Color.Blue, 3f);
             Pen penStapCrven = new Pen(Color.Red, 3f);
             int d = 0;
@@ -441,20 +428,15 @@ namespace ElasticnoTeziste
                 do
                 {
                     this.stap = nizStapova[d] as Stap;
-                    Rectangle rectangle13 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    int pocetnaTX = Convert.ToInt32((double) ((this.stap.Xi * razmeraX) + ((rectangle13.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5)));
-                    Rectangle rectangle14 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    int krajnjaTX = Convert.ToInt32((double) ((this.stap.Xk * razmeraX) + ((rectangle14.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5)));
-                    Rectangle rectangle15 = GlavniObrazac.grafikObrazac.ClientRectangle;
+                    int pocetnaTX = Convert.ToInt32((this.stap.Xi * razmeraX) + ((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5));
+                    int krajnjaTX = Convert.ToInt32((this.stap.Xk * razmeraX) + ((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5));
                     // Screen Y grows downward, so model Y is subtracted from the origin row to
                     // draw upward.
-                    int pocetnaTY = Convert.ToInt32(((rectangle15.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yi * razmera2));
-                    Rectangle rectangle16 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    int krajnjaTY = Convert.ToInt32(((rectangle16.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yk * razmera2));
-                    decimal index = (decimal) redniBroj;
+                    int pocetnaTY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yi * razmera2));
+                    int krajnjaTY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yk * razmera2));
                     // The member selected in the edit spinner (1-based) is drawn in red and the
                     // rest in blue. With the spinner at 0, no member matches.
-                    if (d == Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - index))
+                    if (d == Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - redniBroj))
                     {
                         dc.DrawLine(penStapCrven, pocetnaTX, pocetnaTY, krajnjaTX, krajnjaTY);
                     }
@@ -472,83 +454,62 @@ namespace ElasticnoTeziste
             {
                 Pen penTrag = new Pen(Color.Red, 2f);
                 penTrag.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
-                Rectangle rectangle17 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                Rectangle rectangle18 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                Rectangle rectangle20 = GlavniObrazac.grafikObrazac.ClientRectangle;
                 // The centroid offset is drawn as two dash-dot legs from the origin: horizontal by
                 // a, then vertical by b.
                 double pocetnaTPY = tezisteY * razmera2;
                 double pocetnaTPX = tezisteX * razmeraX;
-                double pocetnaTPXOrtog = (rectangle20.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
-                Rectangle rectangle21 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                dc.DrawLine(penTrag, Convert.ToInt32(pocetnaTPXOrtog), Convert.ToInt32((double) ((rectangle21.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5 - pocetnaTPY)), Convert.ToInt32((double) (pocetnaTPX + ((rectangle18.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5))), Convert.ToInt32((double) (((rectangle17.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY)));
-                Rectangle rectangle23 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                Rectangle rectangle24 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                Rectangle rectangle25 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                double krajnjaTPXOrtog = (rectangle25.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
-                double krajnjaTPYOrtog = (rectangle24.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5;
-                dc.DrawLine(penTrag, Convert.ToInt32((double) (krajnjaTPXOrtog + pocetnaTPX)), Convert.ToInt32((double) krajnjaTPYOrtog), Convert.ToInt32((double) (krajnjaTPXOrtog + pocetnaTPX)), Convert.ToInt32((double) ((rectangle23.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5 - pocetnaTPY)));
+                double pocetnaTPXOrtog = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                dc.DrawLine(penTrag, Convert.ToInt32(pocetnaTPXOrtog), Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5 - pocetnaTPY), Convert.ToInt32(pocetnaTPX + ((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5)), Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY));
+                double krajnjaTPXOrtog = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                double krajnjaTPYOrtog = (GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5;
+                dc.DrawLine(penTrag, Convert.ToInt32(krajnjaTPXOrtog + pocetnaTPX), Convert.ToInt32(krajnjaTPYOrtog), Convert.ToInt32(krajnjaTPXOrtog + pocetnaTPX), Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5 - pocetnaTPY));
                 Pen penTrul = new Pen(Color.Red, 2f);
                 double alfa = ElasticnoTeziste.Proracun.Alfa(nizStapova);
                 // At exactly pi/2 the tangent is unusable for a slope, so that case draws the axis
                 // as a plain 100 px vertical stroke. Any other angle uses tan(alfa) over a 100 px
                 // run.
-                if (alfa != 1.5707963267948966)
+                if (alfa != Math.PI / 2)
                 {
-                    Rectangle rectangle27 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    Rectangle rectangle28 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    Rectangle rectangle29 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    double minX = (rectangle29.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
-                    double minY = ((rectangle28.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
-                    double maxX = (rectangle27.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                    double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                    double minY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
+                    double maxX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double maxYPM = minY - (Math.Tan(alfa) * 100.0);
-                    dc.DrawLine(penTrul, Convert.ToInt32((double) (minX + pocetnaTPX)), Convert.ToInt32(minY), Convert.ToInt32((double) ((maxX + pocetnaTPX) + 100.0)), Convert.ToInt32(maxYPM));
+                    dc.DrawLine(penTrul, Convert.ToInt32(minX + pocetnaTPX), Convert.ToInt32(minY), Convert.ToInt32((maxX + pocetnaTPX) + 100.0), Convert.ToInt32(maxYPM));
                 }
                 else
                 {
-                    Rectangle rectangle32 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    Rectangle rectangle33 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    Rectangle rectangle34 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    double minX = (rectangle34.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
-                    double minY = ((rectangle33.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
-                    double maxX = (rectangle32.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
-                    dc.DrawLine(penTrul, Convert.ToInt32((double) (minX + pocetnaTPX)), Convert.ToInt32(minY), Convert.ToInt32((double) (maxX + pocetnaTPX)), Convert.ToInt32(minY - 100.0));
+                    double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                    double minY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
+                    double maxX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                    dc.DrawLine(penTrul, Convert.ToInt32(minX + pocetnaTPX), Convert.ToInt32(minY), Convert.ToInt32(maxX + pocetnaTPX), Convert.ToInt32(minY - 100.0));
                 }
                 // The second principal axis is drawn perpendicular to the first from the centroid,
                 // with the same pi/2 special case.
-                if (alfa != 1.5707963267948966)
+                if (alfa != Math.PI / 2)
                 {
-                    Rectangle rectangle36 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    Rectangle rectangle37 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    double minX = (rectangle37.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                    double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double minPrvaCrtaX = minX + pocetnaTPX;
-                    double minPrvaCrtaY = ((rectangle36.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
-                    dc.DrawLine(penTrul, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32((double) (minPrvaCrtaX - (Math.Tan(alfa) * 100.0))), Convert.ToInt32(minPrvaCrtaY - 100.0));
+                    double minPrvaCrtaY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
+                    dc.DrawLine(penTrul, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32(minPrvaCrtaX - (Math.Tan(alfa) * 100.0)), Convert.ToInt32(minPrvaCrtaY - 100.0));
                 }
                 else
                 {
-                    Rectangle rectangle41 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    Rectangle rectangle44 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                    double minX = (rectangle41.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
+                    double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double minPrvaCrtaX = minX + pocetnaTPX;
-                    double minPrvaCrtaY = ((rectangle44.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
+                    double minPrvaCrtaY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
                     dc.DrawLine(penTrul, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32(minPrvaCrtaX - 100.0), Convert.ToInt32(minPrvaCrtaY));
                 }
                 Font fTekst = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
                 SolidBrush sBrush = new SolidBrush(Color.Black);
-                Rectangle rectangle45 = GlavniObrazac.grafikObrazac.ClientRectangle;
                 // The "a" label is placed at half the horizontal offset, shifted 32 px left to
                 // roughly centre the text. The "b" label is placed at half the vertical offset,
                 // just right of the centroid.
-                int rectanglePocetakX = Convert.ToInt32((double) ((rectangle45.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5 + (0.5 * (tezisteX * razmeraX)) - 32.0));
-                Rectangle rectangle46 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                int rectanglePocetakY = Convert.ToInt32((double) (((rectangle46.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY - 18.0));
-                dc.DrawString("a=" + Convert.ToString(Math.Round(tezisteX, 2)) + " m", fTekst, sBrush, (float) rectanglePocetakX, (float) rectanglePocetakY);
-                Rectangle rectangle47 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                int rectanglePocetakXPlus = Convert.ToInt32(((rectangle47.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5) + pocetnaTPX + 1.0);
-                Rectangle rectangle48 = GlavniObrazac.grafikObrazac.ClientRectangle;
-                int rectanglePocetakYMinus = Convert.ToInt32((((rectangle48.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - ((0.5 * tezisteY) * razmera2)) - 8.0);
-                dc.DrawString("b=" + Convert.ToString(Math.Round(tezisteY, 2)) + " m", fTekst, sBrush, (float) rectanglePocetakXPlus, (float) rectanglePocetakYMinus);
+                int rectanglePocetakX = Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5 + (0.5 * (tezisteX * razmeraX)) - 32.0);
+                int rectanglePocetakY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY - 18.0);
+                dc.DrawString("a=" + Convert.ToString(Math.Round(tezisteX, 2)) + " m", fTekst, sBrush, rectanglePocetakX, rectanglePocetakY);
+                int rectanglePocetakXPlus = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5) + pocetnaTPX + 1.0);
+                int rectanglePocetakYMinus = Convert.ToInt32((((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - ((0.5 * tezisteY) * razmera2)) - 8.0);
+                dc.DrawString("b=" + Convert.ToString(Math.Round(tezisteY, 2)) + " m", fTekst, sBrush, rectanglePocetakXPlus, rectanglePocetakYMinus);
                 penTrag.Dispose();
                 penTrul.Dispose();
                 fTekst.Dispose();
