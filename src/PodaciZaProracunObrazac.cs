@@ -369,18 +369,18 @@ namespace ElasticnoTeziste
                 }
                 while (pomocni < nizStapova.Count);
             }
-            double pomocnaVar1 = maxapscisa1 + maxapscisa;
-            double pomocnaVar2 = maxpordinata + maxpordinata1;
+            double rasponX = maxapscisa1 + maxapscisa;
+            double rasponY = maxpordinata + maxpordinata1;
             double maxKotaOrtogonalnogRastera;
             // The larger of the X and Y extents sets one scale for both axes, so the frame keeps
             // its proportions.
-            if (pomocnaVar1 > pomocnaVar2)
+            if (rasponX > rasponY)
             {
-                maxKotaOrtogonalnogRastera = pomocnaVar1;
+                maxKotaOrtogonalnogRastera = rasponX;
             }
             else
             {
-                maxKotaOrtogonalnogRastera = pomocnaVar2;
+                maxKotaOrtogonalnogRastera = rasponY;
             }
             // An empty list or all members at the origin would give a zero extent and divide by
             // zero below. A huge extent instead makes the scale close to 0.
@@ -389,38 +389,38 @@ namespace ElasticnoTeziste
                 maxKotaOrtogonalnogRastera = 999999.0;
             }
             // KorekcijaRazmere/10 is the zoom factor, so 10 means 1:1.
-            double mK1 = GlavniObrazac.grafikObrazac.KorekcijaRazmere / 10.0;
+            double uvecanje = GlavniObrazac.grafikObrazac.KorekcijaRazmere / 10.0;
             // Pixels per metre equal half the client width minus a 25 px margin, times the zoom,
             // divided by the extent. For example, with width 500, zoom 10 and extent 9 m: (250 -
             // 25) * 1 / 9 = 25 px/m.
-            double razmeraX = Math.Abs((((GlavniObrazac.grafikObrazac.ClientRectangle.Width * 0.5) - 25.0) * mK1) / maxKotaOrtogonalnogRastera);
-            double razmera2 = Math.Abs((((GlavniObrazac.grafikObrazac.ClientRectangle.Height * 0.5) - 25.0) * mK1) / maxKotaOrtogonalnogRastera);
+            double razmeraX = Math.Abs((((GlavniObrazac.grafikObrazac.ClientRectangle.Width * 0.5) - 25.0) * uvecanje) / maxKotaOrtogonalnogRastera);
+            double razmeraY = Math.Abs((((GlavniObrazac.grafikObrazac.ClientRectangle.Height * 0.5) - 25.0) * uvecanje) / maxKotaOrtogonalnogRastera);
             // The smaller of the horizontal and vertical scales is used for both, so the drawing
             // fits the tighter dimension without distortion.
-            if (razmeraX > razmera2)
+            if (razmeraX > razmeraY)
             {
-                razmeraX = razmera2;
+                razmeraX = razmeraY;
             }
             else
             {
-                razmera2 = razmeraX;
+                razmeraY = razmeraX;
             }
             Graphics dc = GlavniObrazac.grafikObrazac.CreateGraphics();
             dc.Clear(Color.White);
-            int pomerajY = GlavniObrazac.grafikObrazac.ClientRectangle.Width - 40;
+            int pomerajX = GlavniObrazac.grafikObrazac.ClientRectangle.Width - 40;
             // PomeranjePoX/Y place the origin as a percentage of the client size: value * 0.02 *
             // 0.5 is value/100 of the size, so 50 puts the origin at the centre. The same
             // expression recurs in every coordinate below and must stay consistent.
-            int pomerajX = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - 25.0);
+            int pomerajY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - 25.0);
             Font f = new Font("Arial", 20f, FontStyle.Regular, GraphicsUnit.Pixel);
             SolidBrush brush = new SolidBrush(Color.Black);
-            dc.DrawString("X", f, brush, pomerajY, pomerajX);
+            dc.DrawString("X", f, brush, pomerajX, pomerajY);
             int pomerajA = Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02) * 0.5) + 5.0);
             dc.DrawString("Y", f, brush, pomerajA, 20f);
             Pen pen = new Pen(Color.Black, 1f);
             dc.DrawLine(pen, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5), 25, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5), GlavniObrazac.grafikObrazac.ClientRectangle.Height - 25);
             dc.DrawLine(pen, 25, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5), GlavniObrazac.grafikObrazac.ClientRectangle.Width - 25, Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5));
-            Pen penStapZel = new Pen(Color.Blue, 3f);
+            Pen penStapPlav = new Pen(Color.Blue, 3f);
             Pen penStapCrven = new Pen(Color.Red, 3f);
             int d = 0;
             if (0 < nizStapova.Count)
@@ -432,8 +432,8 @@ namespace ElasticnoTeziste
                     int krajnjaTX = Convert.ToInt32((this.stap.Xk * razmeraX) + ((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5));
                     // Screen Y grows downward, so model Y is subtracted from the origin row to
                     // draw upward.
-                    int pocetnaTY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yi * razmera2));
-                    int krajnjaTY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yk * razmera2));
+                    int pocetnaTY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yi * razmeraY));
+                    int krajnjaTY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - (this.stap.Yk * razmeraY));
                     // The member selected in the edit spinner (1-based) is drawn in red and the
                     // rest in blue. With the spinner at 0, no member matches.
                     if (d == Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - redniBroj))
@@ -442,7 +442,7 @@ namespace ElasticnoTeziste
                     }
                     else
                     {
-                        dc.DrawLine(penStapZel, pocetnaTX, pocetnaTY, krajnjaTX, krajnjaTY);
+                        dc.DrawLine(penStapPlav, pocetnaTX, pocetnaTY, krajnjaTX, krajnjaTY);
                     }
                     d++;
                 }
@@ -456,14 +456,14 @@ namespace ElasticnoTeziste
                 penTrag.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                 // The centroid offset is drawn as two dash-dot legs from the origin: horizontal by
                 // a, then vertical by b.
-                double pocetnaTPY = tezisteY * razmera2;
+                double pocetnaTPY = tezisteY * razmeraY;
                 double pocetnaTPX = tezisteX * razmeraX;
                 double pocetnaTPXOrtog = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                 dc.DrawLine(penTrag, Convert.ToInt32(pocetnaTPXOrtog), Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5 - pocetnaTPY), Convert.ToInt32(pocetnaTPX + ((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5)), Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY));
                 double krajnjaTPXOrtog = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                 double krajnjaTPYOrtog = (GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5;
                 dc.DrawLine(penTrag, Convert.ToInt32(krajnjaTPXOrtog + pocetnaTPX), Convert.ToInt32(krajnjaTPYOrtog), Convert.ToInt32(krajnjaTPXOrtog + pocetnaTPX), Convert.ToInt32((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5 - pocetnaTPY));
-                Pen penTrul = new Pen(Color.Red, 2f);
+                Pen penOse = new Pen(Color.Red, 2f);
                 double alfa = ElasticnoTeziste.Proracun.Alfa(nizStapova);
                 // At exactly pi/2 the tangent is unusable for a slope, so that case draws the axis
                 // as a plain 100 px vertical stroke. Any other angle uses tan(alfa) over a 100 px
@@ -474,14 +474,14 @@ namespace ElasticnoTeziste
                     double minY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
                     double maxX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double maxYPM = minY - (Math.Tan(alfa) * 100.0);
-                    dc.DrawLine(penTrul, Convert.ToInt32(minX + pocetnaTPX), Convert.ToInt32(minY), Convert.ToInt32((maxX + pocetnaTPX) + 100.0), Convert.ToInt32(maxYPM));
+                    dc.DrawLine(penOse, Convert.ToInt32(minX + pocetnaTPX), Convert.ToInt32(minY), Convert.ToInt32((maxX + pocetnaTPX) + 100.0), Convert.ToInt32(maxYPM));
                 }
                 else
                 {
                     double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double minY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
                     double maxX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
-                    dc.DrawLine(penTrul, Convert.ToInt32(minX + pocetnaTPX), Convert.ToInt32(minY), Convert.ToInt32(maxX + pocetnaTPX), Convert.ToInt32(minY - 100.0));
+                    dc.DrawLine(penOse, Convert.ToInt32(minX + pocetnaTPX), Convert.ToInt32(minY), Convert.ToInt32(maxX + pocetnaTPX), Convert.ToInt32(minY - 100.0));
                 }
                 // The second principal axis is drawn perpendicular to the first from the centroid,
                 // with the same pi/2 special case.
@@ -490,14 +490,14 @@ namespace ElasticnoTeziste
                     double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double minPrvaCrtaX = minX + pocetnaTPX;
                     double minPrvaCrtaY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
-                    dc.DrawLine(penTrul, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32(minPrvaCrtaX - (Math.Tan(alfa) * 100.0)), Convert.ToInt32(minPrvaCrtaY - 100.0));
+                    dc.DrawLine(penOse, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32(minPrvaCrtaX - (Math.Tan(alfa) * 100.0)), Convert.ToInt32(minPrvaCrtaY - 100.0));
                 }
                 else
                 {
                     double minX = (GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5;
                     double minPrvaCrtaX = minX + pocetnaTPX;
                     double minPrvaCrtaY = ((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY;
-                    dc.DrawLine(penTrul, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32(minPrvaCrtaX - 100.0), Convert.ToInt32(minPrvaCrtaY));
+                    dc.DrawLine(penOse, Convert.ToInt32(minPrvaCrtaX), Convert.ToInt32(minPrvaCrtaY), Convert.ToInt32(minPrvaCrtaX - 100.0), Convert.ToInt32(minPrvaCrtaY));
                 }
                 Font fTekst = new Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
                 SolidBrush sBrush = new SolidBrush(Color.Black);
@@ -508,14 +508,14 @@ namespace ElasticnoTeziste
                 int rectanglePocetakY = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - pocetnaTPY - 18.0);
                 dc.DrawString("a=" + Convert.ToString(Math.Round(tezisteX, 2)) + " m", fTekst, sBrush, rectanglePocetakX, rectanglePocetakY);
                 int rectanglePocetakXPlus = Convert.ToInt32(((GlavniObrazac.grafikObrazac.ClientRectangle.Width * (GlavniObrazac.grafikObrazac.PomeranjePoX * 0.02)) * 0.5) + pocetnaTPX + 1.0);
-                int rectanglePocetakYMinus = Convert.ToInt32((((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - ((0.5 * tezisteY) * razmera2)) - 8.0);
+                int rectanglePocetakYMinus = Convert.ToInt32((((GlavniObrazac.grafikObrazac.ClientRectangle.Height * (GlavniObrazac.grafikObrazac.PomeranjePoY * 0.02)) * 0.5) - ((0.5 * tezisteY) * razmeraY)) - 8.0);
                 dc.DrawString("b=" + Convert.ToString(Math.Round(tezisteY, 2)) + " m", fTekst, sBrush, rectanglePocetakXPlus, rectanglePocetakYMinus);
                 penTrag.Dispose();
-                penTrul.Dispose();
+                penOse.Dispose();
                 fTekst.Dispose();
                 sBrush.Dispose();
             }
-            penStapZel.Dispose();
+            penStapPlav.Dispose();
             penStapCrven.Dispose();
             pen.Dispose();
             brush.Dispose();
