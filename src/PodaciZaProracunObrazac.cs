@@ -156,8 +156,7 @@ namespace ElasticnoTeziste
                     // rejected before insertion.
                     if (this.stap.DuzinaStapa() != 0.0)
                     {
-                        Stap pomStap = this.stap;
-                        if (pomStap.I <= 0.0)
+                        if (this.stap.I <= 0.0)
                         {
                             throw new Exception("MOMENT INERCIJE STAPA NESME BITI MANJI ILI JEDNAK NULI.\r\n\r\n");
                         }
@@ -165,7 +164,7 @@ namespace ElasticnoTeziste
                         // so the new member lands just after the selected one. With members 1..3
                         // and 2 selected, it goes to index 2 and becomes member 3. With 0
                         // selected, it goes first.
-                        nizStapova.Insert(this.RedniBrojStapa, pomStap);
+                        nizStapova.Insert(this.RedniBrojStapa, this.stap);
                         // Both maxima grow by one so every member stays reachable from either
                         // spinner. The two spinners must always share the same maximum.
                         this.numericUpDownRedniBrojStapaZaPromenuPodataka.Maximum += pomocni;
@@ -179,7 +178,7 @@ namespace ElasticnoTeziste
                 if (poruka == "brisi stap")
                 {
                     // The spinner is 1-based and the list is 0-based, so member n is at index n-1.
-                    nizStapova.RemoveAt(Convert.ToInt32((decimal) (this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocni)));
+                    nizStapova.RemoveAt(Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocni));
                     // Deleting invalidates any shown result. The button is reset to "Proracun" and
                     // the report cleared, even if the user was in the locked post-calculation
                     // state.
@@ -209,13 +208,13 @@ namespace ElasticnoTeziste
                         }
                         // The stored object is fetched and overwritten in place. The write-back
                         // below assigns the same reference again.
-                        this.stap = nizStapova[Convert.ToInt32((decimal) (this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocni))] as Stap;
+                        this.stap = nizStapova[Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocni)] as Stap;
                         this.stap.Xi = Convert.ToDouble(temp.txtXi.Text);
                         this.stap.Xk = Convert.ToDouble(temp.txtXk.Text);
                         this.stap.Yi = Convert.ToDouble(temp.txtYi.Text);
                         this.stap.Yk = Convert.ToDouble(temp.txtYk.Text);
                         this.stap.I = Convert.ToDouble(temp.txtMomentInercijeStapa.Text);
-                        nizStapova[Convert.ToInt32((decimal) (this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocni))] = this.stap;
+                        nizStapova[Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocni)] = this.stap;
                     }
                     else
                     {
@@ -225,8 +224,7 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -248,12 +246,11 @@ namespace ElasticnoTeziste
             {
                 throw new Exception("FAJL KOJI SE UCITAVA NEMA KOREKTNE PODATKE.\r\n\r\n");
             }
-            Stap pomStap = this.stap;
-            if (pomStap.I <= 0.0)
+            if (this.stap.I <= 0.0)
             {
                 throw new Exception("FAJL KOJI SE UCITAVA NEMA KOREKTNE PODATKE.\r\n\r\n");
             }
-            nizStapova.Insert(BrojacStapovaUNizu, pomStap);
+            nizStapova.Insert(BrojacStapovaUNizu, this.stap);
         }
 
         /// <summary>
@@ -306,7 +303,6 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
                 // On any failure the partial list is dropped, the spinners go to 0, and the
                 // drawing zoom and offsets return to their defaults: 10 means a factor of 1, and
                 // 50 means centred.
@@ -320,7 +316,7 @@ namespace ElasticnoTeziste
 
                 string greska = "POGRESNE VREDNOSTI U FAJLU ZA UCITAVANJE PODATAKA SA NASTAVKOM .et!!!\r\n";
                 greska = greska + "SVI PODACI CE BITI RESETOVANI NA NULU!!!\r\n\r\n";
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska pri ucitavanju fajla!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -743,8 +739,7 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -785,8 +780,7 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -808,9 +802,8 @@ namespace ElasticnoTeziste
                 {
                     // The dialog is pre-filled from the member chosen in the edit spinner, at the
                     // 0-based index value-1.
-                    Stap pomStap = nizStapova[Convert.ToInt32((decimal) (this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocniInt))] as Stap;
-                    this.stap = pomStap;
-                    this.podaciZaStap.txtXi.Text = Convert.ToString(pomStap.Xi);
+                    this.stap = nizStapova[Convert.ToInt32(this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value - pomocniInt)] as Stap;
+                    this.podaciZaStap.txtXi.Text = Convert.ToString(this.stap.Xi);
                     this.podaciZaStap.txtXk.Text = Convert.ToString(this.stap.Xk);
                     this.podaciZaStap.txtYi.Text = Convert.ToString(this.stap.Yi);
                     this.podaciZaStap.txtYk.Text = Convert.ToString(this.stap.Yk);
@@ -833,8 +826,7 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -890,8 +882,7 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -910,10 +901,9 @@ namespace ElasticnoTeziste
                 }
                 if ((this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value > pomocni2) && (this.numericUpDownRedniBrojStapZaPodatke.Value > pomocni2))
                 {
-                    this.stap = new Stap();
                     // This handler uses the second spinner, while edit and delete use the first.
                     // Both share the same maximum, but their values can differ.
-                    int redniBroj = Convert.ToInt32((decimal) (this.numericUpDownRedniBrojStapZaPodatke.Value - pomocniInt));
+                    int redniBroj = Convert.ToInt32(this.numericUpDownRedniBrojStapZaPodatke.Value - pomocniInt);
                     this.stap = nizStapova[redniBroj] as Stap;
                     Stap.mIc = Convert.ToDouble(this.txtUporedniMomentInecije.Text);
                     decimal broj = this.numericUpDownRedniBrojStapZaPodatke.Value;
@@ -944,8 +934,7 @@ namespace ElasticnoTeziste
             }
             catch (Exception ex)
             {
-                Exception error = ex;
-                greska = greska + Convert.ToString(error);
+                greska = greska + Convert.ToString(ex);
                 MessageBox.Show(greska, "Greska!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
@@ -989,8 +978,8 @@ namespace ElasticnoTeziste
         {
             set
             {
-                this.numericUpDownRedniBrojStapaZaPromenuPodataka.Maximum = (decimal) value;
-                this.numericUpDownRedniBrojStapZaPodatke.Maximum = (decimal) value;
+                this.numericUpDownRedniBrojStapaZaPromenuPodataka.Maximum = value;
+                this.numericUpDownRedniBrojStapZaPodatke.Maximum = value;
             }
         }
 
@@ -1006,7 +995,7 @@ namespace ElasticnoTeziste
             }
             set
             {
-                this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value = (decimal) value;
+                this.numericUpDownRedniBrojStapaZaPromenuPodataka.Value = value;
             }
         }
 
