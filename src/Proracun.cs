@@ -19,7 +19,6 @@ namespace ElasticnoTeziste
         /// </summary>
         public static double G(ArrayList nizStapova)
         {
-            new Stap();
             int i;
             double suma = 0;
 
@@ -39,7 +38,6 @@ namespace ElasticnoTeziste
 
         public static double Sx(ArrayList nizStapova)
         {
-            new Stap();
             Stap stap;
             int i;
             double suma = 0;
@@ -64,7 +62,6 @@ namespace ElasticnoTeziste
 
         public static double Sy(ArrayList nizStapova)
         {
-            new Stap();
             Stap stap;
             int i;
             double suma = 0;
@@ -101,7 +98,6 @@ namespace ElasticnoTeziste
 
         public static double Ty(ArrayList nizStapova)
         {
-            new Stap();
             int i;
             double xk, xi;
             Stap stap;
@@ -133,7 +129,6 @@ namespace ElasticnoTeziste
 
         public static double Txy(ArrayList nizStapova)
         {
-            new Stap();
             Stap stap;
             int i;
             double suma = 0;
@@ -168,12 +163,11 @@ namespace ElasticnoTeziste
             // Atan returns the principal axis angle in (-π/2, π/2). When Ty is zero, π/2 is
             // returned, so the rotated axis becomes perpendicular to x.
             if (Ty(nizStapova) != 0) return Math.Atan(Txy(nizStapova) / Ty(nizStapova));
-            else return 1.5707963267948966;
+            else return Math.PI / 2;
         }
 
         public static double Eta(ArrayList nizStapova)
         {
-            new Stap();
             Stap stap;
             int i;
             double etaI, etaK;
@@ -197,10 +191,10 @@ namespace ElasticnoTeziste
                     yk = stap.Yk - tezisteYk;
 
                     if (Ty(nizStapova) != 0) alfa1 = Math.Atan(Txy(nizStapova) / Ty(nizStapova));
-                    else alfa1 = 1.5707963267948966;
+                    else alfa1 = Math.PI / 2;
 
                     if (Ty(nizStapova) != 0) alfa2 = Math.Atan(Txy(nizStapova) / Ty(nizStapova));
-                    else alfa2 = 1.5707963267948966;
+                    else alfa2 = Math.PI / 2;
 
                     // eta = y·cos α − x·sin α, the coordinate of each end point measured from the
                     // axis rotated by α through the centroid.
@@ -208,10 +202,10 @@ namespace ElasticnoTeziste
                     etaI = pomI - Math.Sin(alfa2) * xi;
 
                     if (Ty(nizStapova) != 0) alfa3 = Math.Atan(Txy(nizStapova) / Ty(nizStapova));
-                    else alfa3 = 1.5707963267948966;
+                    else alfa3 = Math.PI / 2;
 
                     if (Ty(nizStapova) != 0) alfa4 = Math.Atan(Txy(nizStapova) / Ty(nizStapova));
-                    else alfa4 = 1.5707963267948966;
+                    else alfa4 = Math.PI / 2;
 
                     pomK = Math.Cos(alfa3) * yk;
                     etaK = pomK - Math.Sin(alfa4) * xk;
