@@ -444,9 +444,9 @@ namespace ElasticnoTeziste
 		/// </summary>
 		private void GlavniObrazac_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			DialogResult stupak = MessageBox.Show("Da li zelite da izadjete iz aplikacije?", "Izlaz", 
+			DialogResult odgovor = MessageBox.Show("Da li zelite da izadjete iz aplikacije?", "Izlaz", 
 													MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-			if(stupak == DialogResult.Yes)
+			if(odgovor == DialogResult.Yes)
 			{
 				e.Cancel = false;
 			}
